@@ -25,7 +25,7 @@ namespace JALVINO.Screen.BLL
         public string GetBranchName(string branchNo)
         {
             DataSet ds = _dal.GetBranchName(branchNo);
-            if (ds != null && ds.Tables.Count > 0)
+            if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 return ds.Tables[0].Rows[0][0].ToString();
             }

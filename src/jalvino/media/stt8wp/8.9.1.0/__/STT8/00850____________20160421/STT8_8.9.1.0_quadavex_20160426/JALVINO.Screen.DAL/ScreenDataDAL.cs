@@ -10,11 +10,11 @@ namespace JALVINO.Screen.DAL
         private const string BranchWhere = " WHERE (@p0 = '' OR s.ch_branchno = @p0)";
 
         /// <summary>
-        /// 获取门店名称，无此门店为空串
+        /// 获取门店名称
         /// </summary>
         public DataSet GetBranchName(string branchNo)
         {
-            return SqliteHelper.Query("SELECT IFNULL((SELECT vch_branchname FROM branch WHERE ch_branchno = @p0), '')", branchNo);
+            return SqliteHelper.Query("SELECT vch_branchname FROM branch WHERE ch_branchno = @p0", branchNo);
         }
 
         /// <summary>
